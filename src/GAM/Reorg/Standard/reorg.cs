@@ -763,4 +763,61 @@ namespace Jalnora.Security.API
 		}
 	}
 
+	public class reorg__default : IDataStoreHelper
+	{
+		public string getDataStoreName( )
+		{
+			return "Default";
+		}
+
+		public string[] getCursors( )
+		{
+			return new string[] {
+				"SELECT COUNT(*) FROM gam.RoleAppTypePrmProp ",
+				"SELECT COUNT(*) FROM gam.AppMenuProp ",
+				"SELECT COUNT(*) FROM gam.AppMenuOptionProp ",
+				"SELECT COUNT(*) FROM gam.RoleProp ",
+				"SELECT COUNT(*) FROM gam.ApplicationProp ",
+				"SELECT COUNT(*) FROM gam.RepositoryProp ",
+				"SELECT COUNT(*) FROM gam.User ",
+				"SELECT COUNT(*) FROM gam.UserAtt ",
+				"SELECT COUNT(*) FROM gam.UserAttMultiValue ",
+				"SELECT COUNT(*) FROM gam.AuthenticationTypeProp ",
+				"SELECT COUNT(*) FROM gam.AppPermissionProp ",
+				"SELECT COUNT(*) FROM gam.RoleAppPrmProp ",
+				"SELECT COUNT(*) FROM gam.UserAppPrmProp ",
+				"SELECT COUNT(*) FROM gam.SecurityPolicyProp ",
+				"SELECT COUNT(*) FROM gam.UserMemAppRoleProp ",
+				"SELECT COUNT(*) FROM gam.UserMemRoleProp ",
+				"SELECT COUNT(*) FROM gam.EventSuscriptionProp ",
+				"SELECT COUNT(*) FROM gam.UserRepositoryProp ",
+				"SELECT tabname, owner FROM systables WHERE (tabname = ?) AND (owner = ?) ",
+				"SELECT T1.tabname, T1.owner, T2.colname, T2.tabid, T1.tabid FROM (syscolumns T2 INNER JOIN systables T1 ON T1.tabid = T2.tabid) WHERE (T1.tabname = ?) AND (T1.owner = ?) AND (T2.colname = ?) "
+			} ;
+		}
+
+		public void getResults( int cursor ,
+								DbDataReader rslt ,
+								Object[] buf )
+		{
+			switch ( cursor )
+			{
+				case 18 :
+					((string[]) buf[0])[0] = rslt.GetString(0) ;
+					((string[]) buf[1])[0] = rslt.GetString(1) ;
+					return;
+				case 19 :
+					((string[]) buf[0])[0] = rslt.GetString(0) ;
+					((string[]) buf[1])[0] = rslt.GetString(1) ;
+					((string[]) buf[2])[0] = rslt.GetString(2) ;
+					((string[]) buf[3])[0] = rslt.GetString(3) ;
+					((string[]) buf[4])[0] = rslt.GetString(4) ;
+					return;
+				default :
+					((int[]) buf[0])[0] = rslt.GetInt32(0) ;
+					return;
+			}
+		}
+	}
+
 }

@@ -1,22 +1,7 @@
 using System;
-using GeneXus.PDF;
-using GeneXus.Data.Types;
 using GeneXus.Data.NTier;
-using GeneXus.Data.NTier.ADO;
-using GeneXus.XML;
-using System.Xml.Serialization;
 using GeneXus.Application;
-using GeneXus.Cryptography;
-using GeneXus.Diagnostics;
-using GeneXus.Http;
-using GeneXus.Http.Server;
-using GeneXus.Http.Client;
-using GeneXus.Resources;
-using GeneXus.Procedure;
-using GeneXus.Text;
-using GeneXus.Utils;
 using System.Data.Common;
-using Jalnora.Security;
 namespace Jalnora.Security.API
 {
 	public class reorg : GeneXus.Reorg.GXReorganization
